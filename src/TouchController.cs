@@ -448,7 +448,7 @@ public class TouchController : MonoBehaviour
 			}
 		}
 
-		else if(secondpostion == firstpostion+12*(firstint-secondint) && secondpostion<firstpostion){//Upwards_Rightside_Rotation_at_-45'
+		else if(secondpostion == firstpostion+12*(secondint-firstint) && secondpostion<firstpostion){//Upwards_Rightside_Rotation_at_-45'
 			if(go.GetComponent<Image>().color!=CorrectSpriteColor)//Green Half Alpha//
 				Destroy(go);
 			go= Instantiate(detectcolor);

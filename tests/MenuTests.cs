@@ -178,9 +178,10 @@ public class MenuTests : GameTest
         Do("wait 0.2");
         Assert.Contains("ANDROID_INTERSTITIAL_ID shown", Output.ToString());
 
-        UnlockSettings.NoInter = "Purchased";
+        Do("tap WinCanvas/Lobby", "tap Store");
+        StoreEvents.OnMarketPurchase(StoreItems.RemoveAds, "", new Dictionary<string, string>());
         Output.GetStringBuilder().Clear();
-        Do("tap Restart", "wait 0.1");
+        Do("tap MyPacks", "tap List/Pack1", "wait 0.1");
         Solve();
         Do("wait 0.2");
         Assert.NotNull(Find("WinCanvas"));
