@@ -106,14 +106,16 @@ namespace UnityEngine
             invokes.Add(Tuple.Create(owner, methodName, Time.time + time));
         }
 
+        static Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+
         internal static MethodInfo Method(object target, string name)
         {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null) return m;
-            }
-            return null;
+            Tuple<Type, string> key = Tuple.Create(target.GetType(), name);
+            MethodInfo m;
+            if (methods.TryGetValue(key, out m)) return m;
+            for (Type t = target.GetType(); t != null && m == null; t = t.BaseType)
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            return methods[key] = m;
         }
 
         /// <summary>Calls the named method, public or private, where the object has it.</summary>
