@@ -274,6 +274,8 @@ public class ArrangeGrid : MonoBehaviour
             minimundiagonals--;
         }
 
+        diagonals = minimundiagonals;
+
         int numberofdiagonals = 0;
 
         if (diagonals != 0)

@@ -36,6 +36,16 @@ public class PuzzleTests : GameTest
     }
 
     [Fact]
+    public void BoardLaysOneWordOnADownRightDiagonalThatCanBeFound()
+    {
+        OpenPack("Pack1");
+        Assert.Contains(ListedWords(), w => Enumerable.Range(1, 11).Any(r => Enumerable.Range(1, 11).Any(c =>
+            r + w.Length <= 12 && c + w.Length <= 12 && Enumerable.Range(0, w.Length).All(i => Cell(r + i, c + i) == w[i]))));
+        Solve();
+        Assert.NotNull(Find("WinCanvas"));
+    }
+
+    [Fact]
     public void DraggingAListedWordFindsItOnce()
     {
         OpenPack("Pack2");
