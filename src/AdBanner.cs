@@ -81,7 +81,7 @@ public class AdBanner : MonoBehaviour
         }
         }
             // The timer starts at 5 and only falls: the request fires once below 4.7 (about 0.3 s
-            // in), and the show window is 3.8–4 (about 1.0–1.2 s in).
+            // in), and the banner shows once below 4 (about 1.0 s in).
             myTimer -= Time.deltaTime;
 
             if (needBanner && myTimer<4.7f)
@@ -101,7 +101,7 @@ public class AdBanner : MonoBehaviour
 
 
 
-            if (myTimer > 3.8f && myTimer < 4)
+            if (myTimer < 4)
             {   
                 if (!BannerAdded)
                 {

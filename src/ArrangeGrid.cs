@@ -124,8 +124,8 @@ public class ArrangeGrid : MonoBehaviour
 
                 pos = (j * 11) + i - 12;
 
-                // Integer Random.Range excludes the upper bound, so fillers run from 'A' to 'Y'.
-                int randomletter = Random.Range(65, 90);
+                // Integer Random.Range excludes the upper bound, so fillers run from 'A' to 'Z'.
+                int randomletter = Random.Range(65, 91);
 
 
 
@@ -368,7 +368,8 @@ public class ArrangeGrid : MonoBehaviour
                     if (tries > 3)
                     {
                         tries = 0;
-                        PlaceWords();
+                        StartCoroutine(PlaceWords());
+                        yield break;
                     }
                 }
                 else
@@ -457,8 +458,7 @@ public class ArrangeGrid : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows up to ten distinct words in random order. Indices 0 through 9 are drawn, so the list
-    /// needs at least ten entries.
+    /// Shows up to ten distinct words in random order, drawn from the whole list.
     /// </summary>
     public void InstantiateWords(List<string> words)
     {
@@ -471,7 +471,7 @@ public class ArrangeGrid : MonoBehaviour
                 break;
             }
 
-            int tmp = Random.Range(0, 10);
+            int tmp = Random.Range(0, words.Count);
             word = words[tmp];
 
             // Already-shown words are skipped without advancing i, so the draw repeats until a new

@@ -358,6 +358,6 @@ public class GeneralScript : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        List.SetActive(true);
+        List.SetActive(!Unlocks.activeSelf);
     }
 }

@@ -11,14 +11,15 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     private InterstitialAd interstitial;
 
     /// <summary>
-    /// Hides any existing banner before replacing the reference, so the earlier one stops showing.
-    /// The new banner loads at the bottom.
+    /// Hides and destroys any existing banner before replacing the reference. The new banner loads
+    /// at the bottom.
     /// </summary>
     public void RequestBanner()
     {
         if(bannerView != null)
         {
             bannerView.Hide();
+            bannerView.Destroy();
         }
         string adUnitId = UnlockSettings.AndroidBannerId;
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
@@ -48,6 +49,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     }
     public void RequestInterstitial()
     {
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         string adUnitId = UnlockSettings.AndroidInterId;
         interstitial = new InterstitialAd(adUnitId);
         interstitial.AdLoaded += HandleInterstitialLoaded;

@@ -54,9 +54,9 @@ public class TimerScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        // Convert.ToInt16 rounds, so 59.5 seconds already reads as 60 and triggers rollover. The
-        // values are read before deltaTime is added, so the display runs one frame behind.
-        intseconds = System.Convert.ToInt16(seconds);
+        // Whole seconds are shown, so 60 seconds triggers rollover. The values are read before
+        // deltaTime is added, so the display runs one frame behind.
+        intseconds = (int)seconds;
         intminutes = System.Convert.ToInt16(minutes);
         
         seconds += Time.deltaTime;

@@ -24,7 +24,7 @@ public class MenuTests : GameTest
     public void ListAndUnlocksPanelsSwitch()
     {
         Open(0);
-        Do("tap Store");
+        Do("tap Store", "wait 0.1");
         Assert.NotNull(Find("Unlocks/Items"));
         Assert.Null(Find("List"));
 
@@ -158,6 +158,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BannerShowsAtTheBottomUntilAdsAreRemoved()
     {
+        Player.Step = 0.25f; // frames longer than 0.2 s, as while a scene loads
         Open(0);
         Do("wait 1.2");
         Assert.Contains("ANDROID_BANNER_ID created, SmartBanner at Bottom", Output.ToString());

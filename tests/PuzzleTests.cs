@@ -106,11 +106,11 @@ public class PuzzleTests : GameTest
     {
         OpenPack("Pack1");
         Do("wait 64.8");
-        Assert.Equal("01:05", TextOf("Timer"));
+        Assert.Equal("01:04", TextOf("Timer"));
         Do("tap Pause", "wait 30", "tap Resume");
-        Assert.Equal("01:05", TextOf("Timer"));
+        Assert.Equal("01:04", TextOf("Timer"));
         Do("wait 536");
-        Assert.Equal("10:05", TextOf("Timer"));
+        Assert.Equal("10:00", TextOf("Timer"));
     }
 
     [Fact]
