@@ -18,8 +18,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     {
         if(bannerView != null)
         {
-            bannerView.Hide();
-            bannerView.Destroy();
+            HideBanner();
         }
         string adUnitId = UnlockSettings.AndroidBannerId;
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
